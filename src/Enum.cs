@@ -12,3 +12,7 @@ public enum GameMode {
 public enum TypeGame {
 	NORMAL = 0, BONUS = 1
 }
+
+public enum SkeetType {
+	NORMAL = 1, HIGH_POINT = 2, BREAK = 3
+}
