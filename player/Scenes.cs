@@ -69,7 +69,7 @@ public static class Scenes
 	}
 
 	/// <summary>
-	/// The camera looks along +z from 30 units behind the origin; targets leave SourcePos1 (left) and
+	/// The camera looks along +z, tilted up, from 30 units behind the origin; targets leave SourcePos1 (left) and
 	/// SourcePos2 (right), climb past 50 and 100 units from the origin, cross BonusRange in the middle
 	/// and fall into FallZone below. Backdrop takes the shots at empty sky.
 	/// </summary>
@@ -79,6 +79,7 @@ public static class Scenes
 		GameObject cam = new GameObject("Main Camera");
 		cam.tag = "MainCamera";
 		cam.transform.position = new Vector3(0, 2, -30);
+		cam.transform.rotation = Quaternion.LookRotation(new Vector3(0, 0.4f, 1));
 		cam.AddComponent<Camera>();
 		cam.AddComponent<Animation>();
 		cam.AddComponent<CameraController>().textureViewGun = new Texture2D(64, 64) { name = "crosshair" };
