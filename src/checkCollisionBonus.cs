@@ -45,9 +45,9 @@ using UnityEngine;
 		public void destroyAllSkeets() {
 			GameObject[] objs = GameObject.FindGameObjectsWithTag("skeet");
 			foreach (GameObject obj in objs) {
-				// HIGH_POINT targets on screen are left as they are when a bonus round starts. All
-				// other tagged targets are shot.
-				if (obj.GetComponent<ObjSkeet>().type != (int)SkeetType.HIGH_POINT) {
+				// HIGH_POINT and BREAK targets on screen are left as they are when a bonus round
+				// starts (the BREAK target being scored would start it again). All others are shot.
+				if (obj.GetComponent<ObjSkeet>().type != (int)SkeetType.HIGH_POINT && obj.GetComponent<ObjSkeet>().type != (int)SkeetType.BREAK) {
 					destroySkeet(obj);
 				}
 			}
