@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
+using Xunit;
 
 /// <summary>Each test starts the game afresh in the player, as `dotnet run --project player` does.</summary>
 public abstract class Game
@@ -39,5 +41,23 @@ public abstract class Game
 	protected static void WaitUntilFarther (GameObject target, float distance)
 	{
 		while (Vector3.Distance(Vector3.zero, target.transform.position) < distance) Engine.Frame();
+	}
+
+	/// <summary>Runs the frames and notes each target launched: when, from where, and it.</summary>
+	protected static List<KeyValuePair<float, ObjSkeet>> Watch (float seconds, List<KeyValuePair<float, ObjSkeet>> launched = null)
+	{
+		launched = launched ?? new List<KeyValuePair<float, ObjSkeet>>();
+		for (float end = Time.time + seconds; Time.time < end; ) {
+			Engine.Frame();
+			foreach (GameObject t in GameObject.FindGameObjectsWithTag("skeet"))
+				if (!launched.Exists(l => ReferenceEquals(l.Value.gameObject, t)))
+					launched.Add(new KeyValuePair<float, ObjSkeet>(Time.time, t.GetComponent<ObjSkeet>()));
+		}
+		return launched;
+	}
+
+	protected static void AssertGaps (List<KeyValuePair<float, ObjSkeet>> launched, int from, float min, float max)
+	{
+		for (int i = from + 1; i < launched.Count; ++i) Assert.InRange(launched[i].Key - launched[i - 1].Key, min - 0.04f, max + 0.04f);
 	}
 }
