@@ -59,8 +59,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public Transform transform;
 
-		public GameObject () : this("New Game Object") {}
-
 		/// <summary>A new object is in the scene; Engine.Prefab takes a template out of it.</summary>
 		public GameObject (string name)
 		{
