@@ -1,6 +1,5 @@
 // Stand-in for Unity's engine (not Unity's code): objects, components and the scene hierarchy,
 // with only what the game's scripts call. Engine.cs runs the frames.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -22,7 +21,7 @@ namespace UnityEngine
 		}
 
 		public static bool operator != (Object a, Object b) { return !(a == b); }
-		public override bool Equals (object o) { return this == o as Object; }
+		public override bool Equals (object o) { return ReferenceEquals(this, o) || o == null && destroyed; }
 		public override int GetHashCode () { return base.GetHashCode(); }
 
 		/// <summary>Takes effect at the end of the frame.</summary>
@@ -36,8 +35,7 @@ namespace UnityEngine
 
 		public static Object Instantiate (Object original)
 		{
-			GameObject go = original as GameObject;
-			return go.Copy(null);
+			return ((GameObject)original).Copy(null);
 		}
 
 		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation)
