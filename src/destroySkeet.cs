@@ -63,6 +63,11 @@ public class destroySkeet : MonoBehaviour {
 				return;
 			}
 			
+			// With no life left the save-me countdown is already running; the target is only removed.
+			if (countLife <= 0) {
+				return;
+			}
+			
 			//bỏ mạng
 			GameObject.Find("Life_" + (LIFE_MAX-countLife)).SetActive(false);
 			countLife--;

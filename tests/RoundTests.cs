@@ -75,6 +75,16 @@ public class RoundTests : Game
 	{
 		Do("click PlayGame", "click LifeMode");
 		while (GameObject.Find("Saveme - Label") == null) Engine.Frame();
+		// A target that reaches the zone with no life left is only removed.
+		GameObject late = Launch(1);
+		late.transform.position = GameObject.Find("FallZone").transform.position;
+		System.IO.TextWriter stderr = System.Console.Error;
+		System.IO.StringWriter errors = new System.IO.StringWriter();
+		System.Console.SetError(errors);
+		Engine.Frame();
+		System.Console.SetError(stderr);
+		Assert.Equal("", errors.ToString());
+		Assert.True(late == null);
 		Do("tap 640 360");
 		Assert.Equal("GameOverScene", Application.loadedLevelName);
 	}
