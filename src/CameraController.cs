@@ -38,7 +38,7 @@ public class CameraController : MonoBehaviour {
 		gun = GameObject.Find ("CartoonSMGprefab");
 		score = 0;
 		coin = 0;
-		typeGame = 0;
+		typeGame = (int)TypeGame.NORMAL;
 
 		touchMovePos = new Vector3((Screen.width/ 2), (Screen.height/ 2), 0);
 
@@ -53,7 +53,7 @@ public class CameraController : MonoBehaviour {
 		stopBgmMenu ();
 
 		// attackmode
-		if (modeGame == 1) {
+		if (modeGame == (int)GameMode.MODE_TIME) {
 			timeAttack = TIME_ATTACK;	//60s
 			GameObject.Find("Time - Label").GetComponent<UILabel>().text = "" +  timeAttack;	
 			GameObject.Find("Label-Coin").GetComponent<UILabel>().text = "";	
@@ -76,7 +76,7 @@ public class CameraController : MonoBehaviour {
 		}
 
 		// timecount down
-		if (modeGame == 1) {
+		if (modeGame == (int)GameMode.MODE_TIME) {
 			// At zero the score is saved and ranked, then WinScene loads; returning skips aiming
 			// this frame.
 			if(timeAttack <= 0) {
@@ -96,7 +96,7 @@ public class CameraController : MonoBehaviour {
 
 		if(GameObject.Find("moveController").GetComponent<moveScript>().isMoved) {	
 			// In mode 0 with typeGame 1, stick input is ignored and the crosshair stays put.
-			if (modeGame == 0 && typeGame == 1) {
+			if (modeGame == (int)GameMode.MODE_LIFE && typeGame == (int)TypeGame.BONUS) {
 				return;
 			}
 			

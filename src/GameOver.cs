@@ -14,7 +14,7 @@ public class GameOver : MonoBehaviour {
 
 		// Mode 0 is life mode, as stored by ReplaceScene, and an unset key also reads as 0. Any
 		// other mode shows the bare score and no coins.
-		if (PlayerPrefs.GetInt("GameMode") == 0) {
+		if (PlayerPrefs.GetInt("GameMode") == (int)GameMode.MODE_LIFE) {
 			labelScore.text = "Score: " + finalScore;
 			labelCoin.text = "Coin: " + PlayerPrefs.GetInt("CoinEnd");
 		} else {

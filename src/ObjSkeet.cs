@@ -83,7 +83,7 @@ public class ObjSkeet : MonoBehaviour {
 		// flatter range. Any direct other than 1 flies left.
 		switch (type)
 		{
-		case 1:
+		case (int)SkeetType.NORMAL:
 			// speed -> slow
 			yz_fmin = 1.5f;
 			yz_fmax = 2.2f;
@@ -98,7 +98,7 @@ public class ObjSkeet : MonoBehaviour {
 			coin = coinType1;
 			break;
 			
-		case 2:
+		case (int)SkeetType.HIGH_POINT:
 			// speed -> normal
 			yz_fmin = 1.2f;
 			yz_fmax = 2f;
@@ -113,7 +113,7 @@ public class ObjSkeet : MonoBehaviour {
 			coin = coinType2;
 			break;
 			
-		case 3:
+		case (int)SkeetType.BREAK:
 			// speed -> fast
 			yz_fmin = 1f;
 			yz_fmax = 1.8f;

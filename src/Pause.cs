@@ -27,7 +27,7 @@ public class Pause : MonoBehaviour {
 			GameObject.Find ("Shoot").collider.enabled = false;
 			GameObject.Find ("Reload").collider.enabled = false;
 
-			GameObject.Find ("Main Camera").GetComponent<CameraController>().stageGame = 1;
+			GameObject.Find ("Main Camera").GetComponent<CameraController>().stageGame = (int)CameraController.StageGame.isPause;
 
 			Time.timeScale = 0;
 		}else if (	m_action == "Home") {
@@ -43,7 +43,7 @@ public class Pause : MonoBehaviour {
 			GameObject.Find ("Shoot").collider.enabled = true;
 			GameObject.Find ("Reload").collider.enabled = true;
 			
-			GameObject.Find ("Main Camera").GetComponent<CameraController>().stageGame = 0;
+			GameObject.Find ("Main Camera").GetComponent<CameraController>().stageGame = (int)CameraController.StageGame.isPlay;
 
 			Time.timeScale = 1;
 		}

@@ -13,8 +13,8 @@ public class ReloadBullet : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// GameMode 1 is the timed mode with 4 bullets; any other mode gets 6.
-		if (PlayerPrefs.GetInt ("GameMode") == 1) {
+		// The timed mode gets 4 bullets; any other mode gets 6.
+		if (PlayerPrefs.GetInt ("GameMode") == (int)GameMode.MODE_TIME) {
 			BULLET_MAX = BULLET_MAX_MODETIME;
 		} else {
 			BULLET_MAX = BULLET_MAX_MODELIFE;

@@ -36,11 +36,11 @@ public class ReplaceScene : MonoBehaviour {
 		} else if (gotoScene == "LifeMode") {
 			AdBanner.closeAd();
 			// Stored before loading so that the play and score scenes can read the chosen mode.
-			PlayerPrefs.SetInt("GameMode", 0);
+			PlayerPrefs.SetInt("GameMode", (int)GameMode.MODE_LIFE);
 			Application.LoadLevel("PlayGameScene");
 
 		} else if (gotoScene == "TimeMode") {
-			PlayerPrefs.SetInt("GameMode", 1);
+			PlayerPrefs.SetInt("GameMode", (int)GameMode.MODE_TIME);
 			AdBanner.closeAd();
 			Application.LoadLevel("PlayGameScene");
 

@@ -34,12 +34,12 @@ public class ShareScore : MonoBehaviour {
 		// Reads slot 0 of the chosen mode, which holds its best score. When both flags are set,
 		// the time mode message wins.
 		if (RankingLife.checkRankLife) {
-			myScore = PlayerPrefs.GetInt("mode_"+0+"_score_0");
+			myScore = PlayerPrefs.GetInt("mode_"+(int)GameMode.MODE_LIFE+"_score_0");
 			post_message = "You has reached " + myScore.ToString() + " scores in Life Mode.";
 		}
 		
 		if (RankingTime.checkRankTime) {
-			myScore = PlayerPrefs.GetInt("mode_"+1+"_score_0");
+			myScore = PlayerPrefs.GetInt("mode_"+(int)GameMode.MODE_TIME+"_score_0");
 			post_message = "You has reached " + myScore.ToString() + " scores in Time Mode.";
 		}
 		// 認証済みであればフィードに投稿、でなければ認証を開始する

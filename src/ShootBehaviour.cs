@@ -87,13 +87,13 @@ public class ShootBehaviour : MonoBehaviour {
 		}
 
 		switch (obj.GetComponent<ObjSkeet> ().type) {
-		case 1:
+		case (int)SkeetType.NORMAL:
 			break;
-		case 2:
+		case (int)SkeetType.HIGH_POINT:
 			break;
-		case 3:
-			// Type 3 starts a bonus round: the magazine refills, Reload is disabled, and in lives
-			// mode taps go to BonusRange instead of Shoot.
+		case (int)SkeetType.BREAK:
+			// A BREAK target starts a bonus round: the magazine refills, Reload is disabled, and in
+			// lives mode taps go to BonusRange instead of Shoot.
 			GameObject.Find ("Main Camera").GetComponent<CameraController> ().typeGame = (int)TypeGame.BONUS;
 
 			GameObject.Find ("Reload").GetComponent<ReloadBullet>().reloadBulletSuccess ();

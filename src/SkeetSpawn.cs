@@ -47,7 +47,7 @@ public class SkeetSpawn : MonoBehaviour {
 	/// <summary>
 	/// The number of bonus targets still to spawn; it counts down to zero during a round.
 	/// </summary>
-	public int skeetBonus = 5;
+	public int skeetBonus = SKEET_BONUS;
 	public UILabel bonusAlert;
 
 	// Use this for initialization
@@ -56,13 +56,13 @@ public class SkeetSpawn : MonoBehaviour {
 		nextTime = 0F;
 		//bat dau mode time gen Bonus sau 1 s
 		if (PlayerPrefs.GetInt("GameMode") == (int)GameMode.MODE_TIME) {
-			rateTimeBonus = 1f;
+			rateTimeBonus = BONUS_RATE_TIME;
 		} else {
 			rateTimeBonus = BONUS_RATE_LIFE;
 		}
 
 		coutSkeet = 0;
-		skeetBonus = 5;
+		skeetBonus = SKEET_BONUS;
 		
 		bonusAlert = (UILabel)Common.Find ("Bonus-Alert", typeof(UILabel));
 
@@ -85,7 +85,7 @@ public class SkeetSpawn : MonoBehaviour {
 	}
 
 	private void genSkeetModeTime() {
-		rateTimeBonus = 1f;
+		rateTimeBonus = BONUS_RATE_TIME;
 		if (GameObject.Find ("Main Camera").GetComponent<CameraController> ().typeGame == (int)TypeGame.NORMAL) {
 			// timePlus holds the time that was left when the game paused, and it is cleared once
 			// the next spawn happens.
@@ -251,9 +251,9 @@ public class SkeetSpawn : MonoBehaviour {
 		nextTime = Time.time + rateTimeBonus;
 		bonusAlert.gameObject.SetActive (true);
 		
-		// In modeGame 1 the bonus alert hides itself after 2 s. Otherwise it stays until the round
+		// In timed mode the bonus alert hides itself after 2 s. Otherwise it stays until the round
 		// ends.
-		if (GameObject.Find("Main Camera").GetComponent<CameraController>().modeGame == 1) {
+		if (GameObject.Find("Main Camera").GetComponent<CameraController>().modeGame == (int)GameMode.MODE_TIME) {
 			Invoke ("callEndBonus", 2f);
 		}
 	}

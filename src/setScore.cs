@@ -16,7 +16,7 @@ public class setScore : MonoBehaviour {
 		GameObject Score = GameObject.Find ("Score - Label");
 
 		// Mode 0 adds a "Score: " prefix; other modes show the bare number.
-		if (PlayerPrefs.GetInt ("GameMode") == 0) {
+		if (PlayerPrefs.GetInt ("GameMode") == (int)GameMode.MODE_LIFE) {
 			Score.GetComponent<UILabel>().text = "Score: " + PlayerPrefs.GetInt("ScoreEnd");
 		} else {
 			Score.GetComponent<UILabel>().text = "" + PlayerPrefs.GetInt("ScoreEnd");
