@@ -94,7 +94,7 @@ public class SkeetSpawn : MonoBehaviour {
 				nextTime = Time.time + rateTime;
 				
 				// Each spawn rolls 1 in 10 for BREAK, and otherwise 1 in 3 for HIGH_POINT.
-				int skeetType = getTypeSkeet(3, TOTAL_SKEET2);
+				int skeetType = getTypeSkeet(3, 10);
 				rateTime = UnityEngine.Random.Range (VERY_FAST, MEDIUM);
 				int direct = randomMinMax (0, 1);
 				genSkeetWithType(skeetType, direct, false);
@@ -204,7 +204,7 @@ public class SkeetSpawn : MonoBehaviour {
 		switch (stageSkeet) {
 		case STAGE1:
 			// skeet binh thuong
-			int skeetType = getTypeSkeet(TOTAL_SKEET2, 50);
+			int skeetType = getTypeSkeet(10, 50);
 			rateTime = SLOW;
 			int direct = 1;
 			genSkeetWithType(skeetType, direct, false);
@@ -217,13 +217,13 @@ public class SkeetSpawn : MonoBehaviour {
 			genSkeetWithType(skeetType, direct, false);
 			break;
 		case STAGE3:
-			skeetType = getTypeSkeet(8, TOTAL_SKEET4);
+			skeetType = getTypeSkeet(8, 40);
 			rateTime = MEDIUM;
 			direct = randomMinMax(0, 1);
 			genSkeetWithType(skeetType, direct, false);
 			break;
 		case STAGE4:
-			skeetType = getTypeSkeet(7, TOTAL_SKEET4);
+			skeetType = getTypeSkeet(7, 40);
 			rateTime = MEDIUM;
 			direct = randomMinMax(0, 1);
 			genSkeetWithType(skeetType, direct, false);
