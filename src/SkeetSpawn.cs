@@ -41,7 +41,7 @@ public class SkeetSpawn : MonoBehaviour {
 	private float nextTime;
 	public Transform sourceTransform1;
 	public Transform sourceTransform2;
-	private int coutSkeet = 0;
+	private int countSkeet = 0;
 	private bool isPaused = false;
 	private float timePlus;
 	/// <summary>
@@ -61,7 +61,7 @@ public class SkeetSpawn : MonoBehaviour {
 			rateTimeBonus = BONUS_RATE_LIFE;
 		}
 
-		coutSkeet = 0;
+		countSkeet = 0;
 		skeetBonus = SKEET_BONUS;
 		
 		bonusAlert = (UILabel)Common.Find ("Bonus-Alert", typeof(UILabel));
@@ -128,15 +128,15 @@ public class SkeetSpawn : MonoBehaviour {
 				timePlus = 0;
 				nextTime = Time.time + rateTime;
 				
-				if (coutSkeet < TOTAL_SKEET1) {
+				if (countSkeet < TOTAL_SKEET1) {
 					genSkeetWithStage(STAGE1);
-				} else if (coutSkeet < TOTAL_SKEET2) {
+				} else if (countSkeet < TOTAL_SKEET2) {
 					genSkeetWithStage(STAGE2);
-				} else if (coutSkeet < TOTAL_SKEET3) {
+				} else if (countSkeet < TOTAL_SKEET3) {
 					genSkeetWithStage(STAGE3);
-				} else if (coutSkeet < TOTAL_SKEET4) {
+				} else if (countSkeet < TOTAL_SKEET4) {
 					genSkeetWithStage(STAGE4);
-				} else if (coutSkeet < TOTAL_SKEET5) {
+				} else if (countSkeet < TOTAL_SKEET5) {
 					genSkeetWithStage(STAGE5);
 				} else {
 					genSkeetWithStage(STAGE6);
@@ -200,7 +200,7 @@ public class SkeetSpawn : MonoBehaviour {
 	private void genSkeetWithStage(int stageSkeet) {
 		// The count goes up before the stage runs, so the first five spawns are STAGE1, then
 		// STAGE2 until ten, and so on.
-		coutSkeet++;
+		countSkeet++;
 		switch (stageSkeet) {
 		case STAGE1:
 			// skeet binh thuong

@@ -18,8 +18,7 @@ using UnityEngine;
 		/// </summary>
 		void OnTriggerStay(Collider other) {
 			if (other.gameObject.name == "Cylinder1") {
-				int typeGameTemp = GameObject.Find ("Main Camera").GetComponent<CameraController> ().typeGame;
-				if (typeGameTemp == (int)TypeGame.BONUS) {
+				if (GameObject.Find ("Main Camera").GetComponent<CameraController> ().typeGame == (int)TypeGame.BONUS) {
 					if (other.gameObject.GetComponent<ObjSkeet> ().isBonus == true) {
 						destroySkeet (other.gameObject);
 						// This counter is separate from the one in SkeetSpawn. It is reset by

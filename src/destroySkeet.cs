@@ -143,8 +143,8 @@ public class destroySkeet : MonoBehaviour {
 		// which runs backwards from the last one lost.
 		while (countLife < LIFE_MAX) {
 			countLife ++;
-			int alfa = LIFE_MAX - countLife;
-			UISprite sprite = (UISprite)Common.Find("Life_" + alfa, typeof(UISprite));			
+			int index = LIFE_MAX - countLife;
+			UISprite sprite = (UISprite)Common.Find("Life_" + index, typeof(UISprite));			
 			sprite.gameObject.SetActive(true);
 		}
 		lifeGrid.GetComponent<UIGrid>().repositionNow = true;
