@@ -95,7 +95,7 @@ public class CameraController : MonoBehaviour {
 		}
 
 		if(GameObject.Find("moveController").GetComponent<moveScript>().isMoved) {	
-			// In mode 0 with typeGame 1, stick input is ignored and the crosshair stays put.
+			// In life mode during a bonus round, stick input is ignored and the crosshair stays put.
 			if (modeGame == (int)GameMode.MODE_LIFE && typeGame == (int)TypeGame.BONUS) {
 				return;
 			}
